@@ -1,5 +1,5 @@
 using Otter;
-using Saneedling.Scenes;
+using Saneedling.scenes;
 
 namespace Saneedling.UI
 {
