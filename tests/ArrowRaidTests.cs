@@ -133,13 +133,22 @@ namespace GameTests
         public void AR5_PathEnd()
         {
             GameRun run = new GameRun("Arrow_Raid");
-            run.SetStatic("Arrow_Raid.Controller", "currentTile", 99999);
-            run.Play("shot", "shot");
+            run.SetStatic("Arrow_Raid.Controller", "currentTile", 99998);
+            IEnumerable<string> Script()
+            {
+                yield return "";
+                yield return "shot";
+                yield return Keys[Dir(Arrows(run.Shot(2))[0])];
+                foreach (string frame in Repeat("shot", 40))
+                    yield return frame;
+            }
+            run.Play(Script());
 
             Assert.Equal(2, run.Output.Count(line => line == "music play music.ogg"));
-            Assert.Single(run.Shot(1));
-            Assert.StartsWith("Image rectangle 32x32 at 320,320 ", PlayerSquare(run.Shot(2)));
-            Assert.Equal(5, Trail(run.Shot(2)).Length);
+            Assert.StartsWith("frame 4 GameScene camera 0,0 ", run.Shot(4)[0]);
+            Assert.StartsWith("Image rectangle 32x32 at 320,320 ", PlayerSquare(run.Shot(4)));
+            Assert.StartsWith("frame 43 GameScene ", run.LastShot()[0]);
+            AssertArrowsFlying(run.LastShot(), 2);
         }
     }
 }

@@ -66,7 +66,7 @@ namespace Arrow_Raid
             int range = 2;
             for (int i = -range; i < range+1; i++)
             {
-                if (currentTile+i > -1)
+                if (currentTile+i > -1 && currentTile+i < tiles.Count)
                 {
                     Tuple<Vector2, int> p = tiles.ElementAt(currentTile+i);
                     float alpha = 1f - (1f/range)*System.Math.Abs(i);
