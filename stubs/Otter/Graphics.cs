@@ -79,6 +79,7 @@ namespace Otter
     }
 
     // Animations give sheet frames and delays in frames; the delays cycle and animations loop.
+    // Stop holds the frame shown, as a death animation stopped on its last frame keeps it.
     public class Spritemap<T> : Graphic
     {
         private readonly string source;
@@ -116,7 +117,6 @@ namespace Otter
         public void Stop()
         {
             this.playing = false;
-            this.CurrentFrameIndex = 0;
             this.counter = 0;
         }
 
