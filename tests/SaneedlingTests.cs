@@ -139,8 +139,11 @@ namespace GameTests
             Assert.All(shot.Skip(panel + 1).Take(3), line => Assert.EndsWith("alpha 1", line));
             Assert.Single(Drawn(shot, "Spritemap assets/gfx/pop.png"));
             Assert.Contains("sound assets/sfx/softpop.ogg", run.Output);
-            Assert.Contains("sound assets/sfx/phaseComplete.ogg", run.Output);
+            Assert.Single(run.Output, "sound assets/sfx/phaseComplete.ogg");
             Assert.StartsWith("frame 612 GardenLotPhaseTwo ", run.Shot(612)[0]);
+            // The seed stops growing once the panel shows: the score stays the panel's.
+            Assert.Equal(6, run.Output.Count(line => line == "sound assets/sfx/growth.ogg"));
+            Assert.Equal(60, run.Static("Saneedling.Global", "Score"));
         }
 
         [Fact]
@@ -208,7 +211,7 @@ namespace GameTests
             Assert.True(Numbers(complete[0], "camera")[0] < 440);
             int panel = System.Array.FindIndex(complete, line => line.StartsWith("Spritemap assets/gfx/CompleteBackground.png"));
             Assert.EndsWith("alpha 1", complete[panel]);
-            Assert.Equal(new[] { "Text \"2\"", "Text \"Press Enter!\"", "Text \"Score: 130\"" }, complete.Skip(panel + 1).Take(3).Select(line => line.Split(" at ")[0]));
+            Assert.Equal(new[] { "Text \"2\"", "Text \"Press Enter!\"", "Text \"Score: 120\"" }, complete.Skip(panel + 1).Take(3).Select(line => line.Split(" at ")[0]));
             Assert.StartsWith("Spritemap assets/gfx/eat.png", complete[panel + 4]);
             Assert.Single(run.Output, "sound assets/sfx/strangesound1.ogg");
             Assert.Empty(Drawn(eaten, "Spritemap assets/gfx/eat.png"));

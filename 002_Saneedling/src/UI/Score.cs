@@ -279,6 +279,7 @@ namespace Saneedling.UI
             isHundreds = false;
             isThousands = false;
             isTenThousands = false;
+            isHunThousands = false;
             isMillions = false;
             isTenMillions = false;
             isHunMillions = false;
@@ -298,6 +299,7 @@ namespace Saneedling.UI
             isHundreds = false;
             isThousands = false;
             isTenThousands = false;
+            isHunThousands = false;
             isMillions = false;
             isTenMillions = false;
             isHunMillions = false;
@@ -318,6 +320,7 @@ namespace Saneedling.UI
             hunStart = 0;
             isThousands = false;
             isTenThousands = false;
+            isHunThousands = false;
             isMillions = false;
             isTenMillions = false;
             isHunMillions = false;
@@ -339,6 +342,7 @@ namespace Saneedling.UI
             isThousands = true;
             thouStart = 0;
             isTenThousands = false;
+            isHunThousands = false;
             isMillions = false;
             isTenMillions = false;
             isHunMillions = false;
@@ -361,6 +365,7 @@ namespace Saneedling.UI
             thouStart = 1;
             isTenThousands = true;
             tenThouStart = 0;
+            isHunThousands = false;
             isMillions = false;
             isTenMillions = false;
             isHunMillions = false;

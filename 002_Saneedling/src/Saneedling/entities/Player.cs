@@ -66,7 +66,7 @@ namespace Saneedling.entities
                 moveCameraToPlayer();
             }
 
-            if(FailedPhase.isFailedActive == false || AchievedPhase.isAchievedActive == false)
+            if(FailedPhase.isFailedActive == false && AchievedPhase.isAchievedActive == false)
             {
                 if (Global.isPlanted == false)
                 {
@@ -306,6 +306,7 @@ namespace Saneedling.entities
                         {
                             if (Global.Phase < 2)
                             {
+                                isHole = false;
                                 Scene.Add(new AchievedPhase(Global.Phase.ToString(), 13));
                                 AchievedPhase.isAchievedActive = true;
                                 Scene.Add(new Pop(Scene.CameraX + 215, Scene.CameraY + 435));
@@ -355,6 +356,7 @@ namespace Saneedling.entities
 
                         if (_sprite.CurrentAnim == "dirtpileholedeath" && _sprite.CurrentFrameIndex == 10)
                         {
+                            isDirtPileHole = false;
                             Scene.Add(new FailedPhase(Global.Phase.ToString(), 13));
                             FailedPhase.isFailedActive = true;
                             _sprite.Stop();
@@ -374,6 +376,7 @@ namespace Saneedling.entities
 
                         if (_sprite.CurrentAnim == "flowerholedeath" && _sprite.CurrentFrameIndex == 11)
                         {
+                            isFlowerHole = false;
                             Scene.Add(new FailedPhase(Global.Phase.ToString(), 13));
                             FailedPhase.isFailedActive = true;
                             _sprite.Stop();
@@ -393,6 +396,7 @@ namespace Saneedling.entities
 
                         if (_sprite.CurrentAnim == "rockholedeath" && _sprite.CurrentFrameIndex == 6)
                         {
+                            isRockHole = false;
                             Scene.Add(new FailedPhase(Global.Phase.ToString(), 13));
                             FailedPhase.isFailedActive = true;
                             _sprite.Stop();
@@ -412,6 +416,7 @@ namespace Saneedling.entities
 
                         if (_sprite.CurrentAnim == "shadowholedeath" && _sprite.CurrentFrameIndex == 8)
                         {
+                            isShadowHole = false;
                             Scene.Add(new FailedPhase(Global.Phase.ToString(), 13));
                             FailedPhase.isFailedActive = true;
                             _sprite.Stop();
@@ -430,6 +435,7 @@ namespace Saneedling.entities
 
                         if (_sprite.CurrentAnim == "sunshineholedeath" && _sprite.CurrentFrameIndex == 4)
                         {
+                            isSunshineHole = false;
                             Scene.Add(new FailedPhase(Global.Phase.ToString(), 13));
                             FailedPhase.isFailedActive = true;
                             _sprite.Stop();
@@ -448,6 +454,7 @@ namespace Saneedling.entities
 
                         if (_sprite.CurrentAnim == "waterholedeath" && _sprite.CurrentFrameIndex == 7)
                         {
+                            isWaterHole = false;
                             Scene.Add(new FailedPhase(Global.Phase.ToString(), 13));
                             FailedPhase.isFailedActive = true;
                             _sprite.Stop();
@@ -467,6 +474,7 @@ namespace Saneedling.entities
 
                         if (_sprite.CurrentAnim == "weedholedeath" && _sprite.CurrentFrameIndex == 10)
                         {
+                            isWeedHole = false;
                             Scene.Add(new FailedPhase(Global.Phase.ToString(), 13));
                             FailedPhase.isFailedActive = true;
                             _sprite.Stop();
