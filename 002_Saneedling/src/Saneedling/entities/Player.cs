@@ -257,7 +257,7 @@ namespace Saneedling.entities
                 //for flare
                 //when frame hit 24, 25, 26, 27, 28, 29, 30
                 //show little eye
-                if (_sprite.CurrentFrame == 24 || _sprite.CurrentFrame == FLAREMAX || _sprite.CurrentFrame == 26
+                if (_sprite.CurrentFrame == 24 || _sprite.CurrentFrame == 25 || _sprite.CurrentFrame == 26
                     || _sprite.CurrentFrame == 27 || _sprite.CurrentFrame == 28 || _sprite.CurrentFrame == 29 || _sprite.CurrentFrame == 30)
                 {
                     if (isDeathReal == false)
